@@ -5,7 +5,22 @@ public enum name
     human2,
     human3,
     human4,
-    human5
+    human5,
+    ManA,
+    ManB,
+    ManC,
+    ManD,
+    Girl,
+    ManE,
+    ManF,
+    ManG,
+    ManH,
+    Girl2,
+    ManI,
+    ManJ,
+    ManK,
+    ManL,
+    Girl3
 }
 
 public enum anim
