@@ -13,7 +13,7 @@ namespace UnityEngine
 	public static class Host
 	{
 		// 1/64 s: a binary float adds it up exactly, so a timer of n seconds ends on its frame.
-		public const float frameLength = 1f / 64;
+		const float frameLength = 1f / 64;
 
 		internal record Call (MonoBehaviour owner, string method, float due);
 

@@ -41,9 +41,10 @@ public class MenuTests : Game
 		MusicManager music = MusicManager.instance;
 		Assert.True (music);
 		Load ("levelSelection");
+		music.gameObject.name = "keptMusic";
 		Load ("startMenu");
 		Assert.True (music);
-		Assert.Same (music, Find<MusicManager> ());
+		Assert.False (Player.Shows ("music"));
 		Load (Scenes.Gameplay);
 		Assert.False (music);
 	}
