@@ -260,7 +260,7 @@ namespace UnityEngine
 	{
 		internal int scene;
 		public float progress { get; internal set; }
-		public bool isDone { get; internal set; }
+		internal bool isDone;
 		public bool allowSceneActivation = true;
 	}
 
