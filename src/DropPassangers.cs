@@ -77,10 +77,11 @@ public class DropPassangers : MonoBehaviour {
 		}
 	}
 	/// <summary>
-	/// Releases one passenger every 2 seconds, taking the last seated one each time. If
-	/// stationPassanger exceeds the number seated, indexing an empty list throws.
+	/// Releases one passenger every 2 seconds, taking the last seated one each time. A quota above
+	/// the number seated is cut to it, so everyone gets off and the gate button still appears.
 	/// </summary>
 	IEnumerator dropPassanger(){
+		stationPassanger = Mathf.Min (stationPassanger, destoy.sittingPassanger.Count);
 
 		for (int i = 0; i < stationPassanger; i++) {
 

@@ -55,9 +55,8 @@ public class LoadingManager : MonoBehaviour
         if (asyncOper.progress > 0.8f)
         {
             AlmostReady();
+            ActivateScene();
         }
-
-    ActivateScene();
 
 }
 }

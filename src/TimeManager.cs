@@ -70,15 +70,15 @@ public class TimeManager : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Returns 3 whenever maxTime is positive, because x &gt; x/2 holds for any x above 0. Zero or
-	/// less gives 1.
+	/// 3 stars while more than half the level's time is left, 2 while more than 20 seconds are,
+	/// else 1.
 	/// </summary>
 	public int givingStars(){
 		int starCounter = 0;
 
-		if (maxTime > maxTime / 2) {
+		if (maxTime > QuateNex.levelTimes [PlayerPositionManager.currentLevel] / 2f) {
 			starCounter = 3;
-		}else if (maxTime <= maxTime / 2 && maxTime > 20) {
+		}else if (maxTime <= QuateNex.levelTimes [PlayerPositionManager.currentLevel] / 2f && maxTime > 20) {
 			starCounter = 2;
 		} else {
 			starCounter = 1;

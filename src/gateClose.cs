@@ -46,14 +46,14 @@ using UnityEngine;
 
 		actionCamera.GetComponent<Camera> ().enabled = false;
 		actionCamera.GetComponent<AudioListener> ().enabled = false;
-		// desNumber never goes past childCount, but GetChild(childCount) is still out of range, so
-		// the last destination must not be passed.
-		if (desNumber<allDestination.transform.childCount) {
+		// desNumber stops at the last destination, so GetChild stays in range.
+		if (desNumber<allDestination.transform.childCount-1) {
 			desNumber++;
 		}
 		GameObject nextDes = allDestination.transform.GetChild (desNumber).gameObject;
 		nextDes.SetActive (true);
-		// Removes the map marker from the destination just reached.
+		// Removes the map marker from the destination just reached; at the last one, desNumber
+		// stays, so this is the previous one's marker, already removed.
 		Destroy(allDestination.transform.GetChild(desNumber-1).GetComponent<MapMarker>());
 		}
 }

@@ -227,6 +227,7 @@ namespace UnityEngine
 		public static float Atan2 (float y, float x) => MathF.Atan2 (y, x);
 		public static float Clamp (float value, float min, float max) => MathF.Max (min, MathF.Min (max, value));
 		public static float Lerp (float a, float b, float t) => a + (b - a) * Clamp (t, 0, 1);
+		public static int Min (int a, int b) => Math.Min (a, b);
 	}
 
 	public struct Color

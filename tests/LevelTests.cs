@@ -67,7 +67,13 @@ public class LevelTests : Game
 		Find<GameManager> ().readForGame ();
 		Host.Run (1);
 		Assert.Equal ("00:01:59", Player.Text ("time"));
-		Host.Run (119.1f);
+		TimeManager timer = Find<TimeManager> ();
+		Assert.Equal (3, timer.givingStars ());
+		Host.Run (79);
+		Assert.Equal (2, timer.givingStars ());
+		Host.Run (30);
+		Assert.Equal (1, timer.givingStars ());
+		Host.Run (10.1f);
 		Assert.True (Player.Shows ("timesUp"));
 		Assert.Equal ("Time's UP", Player.Text ("time"));
 		Assert.Equal (0, Time.timeScale);

@@ -144,6 +144,22 @@ public class PassengerTests : Game
 		Host.Run (6);
 		Assert.Equal ("1", Player.Text ("totalPassangers"));
 		Assert.False (Player.Shows ("levelCompleteMenu"));
+		// The drop station is the last destination: closing the gate there keeps it shown.
+		Player.PressGate ();
+		Host.Run (2.1f);
+		Assert.True (Player.Shows ("rccCamera") && Player.Shows ("dropStation"));
+	}
+
+	[Fact]
+	public void AQuotaAboveTheSeatedLetsEveryoneOffAndStillShowsTheGate ()
+	{
+		Play ();
+		Board ();
+		Find<DropPassangers> ().stationPassanger = 4;
+		Player.DriveTo (Scenes.DropStop);
+		Host.Run (9);
+		Assert.Equal ("0", Player.Text ("totalPassangers"));
+		Assert.True (Player.Shows ("gateButton"));
 	}
 
 	[Fact]
