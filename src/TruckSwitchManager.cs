@@ -33,12 +33,12 @@ public class TruckSwitchManager : MonoBehaviour {
     }
 	
 	/// <summary>
-	/// The parameter is a truck index from 0 to 4, not a level number. Any other value activates no
-	/// truck and leaves the camera target unset.
+	/// truckIndex runs from 0 to 4. Any other value activates no truck and leaves the camera target
+	/// unset.
 	/// </summary>
-	public void switchManager(int levelNumber){
+	public void switchManager(int truckIndex){
 
-        switch (levelNumber)
+        switch (truckIndex)
         {
             case 0:
                 nowInP1();

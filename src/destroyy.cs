@@ -49,9 +49,7 @@ public class destroyy : MonoBehaviour
                 // the count stays at zero on later frames.
                 if (!complete)
                 {
-                    // Despite its name, LevelFailed reports completion to the GameManager after 5
-                    // seconds.
-                    Invoke("LevelFailed", 5);
+                    Invoke("LevelComplete", 5);
                     complete = true;
                 }
 
@@ -64,7 +62,7 @@ public class destroyy : MonoBehaviour
 
     }
 
-    public void LevelFailed()
+    public void LevelComplete()
     {
         GameManager.instance.levelComplete();
     }
@@ -91,11 +89,11 @@ public class destroyy : MonoBehaviour
                 case "ManA":
                     allPassangers[0].gameObject.SetActive(true);
                     sittingPassanger.Add(allPassangers[0].gameObject);
-                    passangerController manA = allPassangers[0].gameObject.GetComponent<passangerController>();
-                    manA.playAnimation();
+                    passangerController seated = allPassangers[0].gameObject.GetComponent<passangerController>();
+                    seated.playAnimation();
                     // The seated copy's controller is disabled after it plays its animation so it
                     // stays in the seat until drop-off turns it back on.
-                    manA.enabled = false;
+                    seated.enabled = false;
                     Destroy(col.gameObject);
 
                     break;
@@ -103,45 +101,45 @@ public class destroyy : MonoBehaviour
                 case "ManB":
                     allPassangers[1].gameObject.SetActive(true);
                     sittingPassanger.Add(allPassangers[1].gameObject);
-                    manA = allPassangers[1].gameObject.GetComponent<passangerController>();
-                    manA.playAnimation();
-                    manA.enabled = false;
+                    seated = allPassangers[1].gameObject.GetComponent<passangerController>();
+                    seated.playAnimation();
+                    seated.enabled = false;
                     Destroy(col.gameObject);
                     break;
 
                 case "ManC":
                     allPassangers[2].gameObject.SetActive(true);
                     sittingPassanger.Add(allPassangers[2].gameObject);
-                    manA = allPassangers[2].gameObject.GetComponent<passangerController>();
-                    manA.playAnimation();
-                    manA.enabled = false;
+                    seated = allPassangers[2].gameObject.GetComponent<passangerController>();
+                    seated.playAnimation();
+                    seated.enabled = false;
                     Destroy(col.gameObject);
                     break;
 
                 case "ManD":
                     allPassangers[3].gameObject.SetActive(true);
                     sittingPassanger.Add(allPassangers[3].gameObject);
-                    manA = allPassangers[3].gameObject.GetComponent<passangerController>();
-                    manA.playAnimation();
-                    manA.enabled = false;
+                    seated = allPassangers[3].gameObject.GetComponent<passangerController>();
+                    seated.playAnimation();
+                    seated.enabled = false;
                     Destroy(col.gameObject);
                     break;
 
                 case "Girl":
                     allPassangers[4].gameObject.SetActive(true);
                     sittingPassanger.Add(allPassangers[4].gameObject);
-                    manA = allPassangers[4].gameObject.GetComponent<passangerController>();
-                    manA.playAnimation();
-                    manA.enabled = false;
+                    seated = allPassangers[4].gameObject.GetComponent<passangerController>();
+                    seated.playAnimation();
+                    seated.enabled = false;
                     Destroy(col.gameObject);
                     break;
 
                 case "ManE":
                     allPassangers[5].gameObject.SetActive(true);
                     sittingPassanger.Add(allPassangers[5].gameObject);
-                    manA = allPassangers[5].gameObject.GetComponent<passangerController>();
-                    manA.playAnimation();
-                    manA.enabled = false;
+                    seated = allPassangers[5].gameObject.GetComponent<passangerController>();
+                    seated.playAnimation();
+                    seated.enabled = false;
                     Destroy(col.gameObject);
                     break;
 
@@ -149,81 +147,81 @@ public class destroyy : MonoBehaviour
                 case "ManF":
                     allPassangers[6].gameObject.SetActive(true);
                     sittingPassanger.Add(allPassangers[6].gameObject);
-                    manA = allPassangers[6].gameObject.GetComponent<passangerController>();
-                    manA.playAnimation();
-                    manA.enabled = false;
+                    seated = allPassangers[6].gameObject.GetComponent<passangerController>();
+                    seated.playAnimation();
+                    seated.enabled = false;
                     Destroy(col.gameObject);
                     break;
 
                 case "ManG":
                     allPassangers[7].gameObject.SetActive(true);
                     sittingPassanger.Add(allPassangers[7].gameObject);
-                    manA = allPassangers[7].gameObject.GetComponent<passangerController>();
-                    manA.playAnimation();
-                    manA.enabled = false;
+                    seated = allPassangers[7].gameObject.GetComponent<passangerController>();
+                    seated.playAnimation();
+                    seated.enabled = false;
                     Destroy(col.gameObject);
                     break;
 
                 case "ManH":
                     allPassangers[8].gameObject.SetActive(true);
                     sittingPassanger.Add(allPassangers[8].gameObject);
-                    manA = allPassangers[8].gameObject.GetComponent<passangerController>();
-                    manA.playAnimation();
-                    manA.enabled = false;
+                    seated = allPassangers[8].gameObject.GetComponent<passangerController>();
+                    seated.playAnimation();
+                    seated.enabled = false;
                     Destroy(col.gameObject);
                     break;
 
                 case "Girl2":
                     allPassangers[9].gameObject.SetActive(true);
                     sittingPassanger.Add(allPassangers[9].gameObject);
-                    manA = allPassangers[9].gameObject.GetComponent<passangerController>();
-                    manA.playAnimation();
-                    manA.enabled = false;
+                    seated = allPassangers[9].gameObject.GetComponent<passangerController>();
+                    seated.playAnimation();
+                    seated.enabled = false;
 					Destroy(col.gameObject);
                     break;
 
                 case "ManI":
                     allPassangers[10].gameObject.SetActive(true);
                     sittingPassanger.Add(allPassangers[10].gameObject);
-                    manA = allPassangers[10].gameObject.GetComponent<passangerController>();
-                    manA.playAnimation();
-                    manA.enabled = false;
+                    seated = allPassangers[10].gameObject.GetComponent<passangerController>();
+                    seated.playAnimation();
+                    seated.enabled = false;
                     Destroy(col.gameObject);
                     break;
 
                 case "ManJ":
                     allPassangers[11].gameObject.SetActive(true);
                     sittingPassanger.Add(allPassangers[11].gameObject);
-                    manA = allPassangers[11].gameObject.GetComponent<passangerController>();
-                    manA.playAnimation();
-                    manA.enabled = false;
+                    seated = allPassangers[11].gameObject.GetComponent<passangerController>();
+                    seated.playAnimation();
+                    seated.enabled = false;
                     Destroy(col.gameObject);
                     break;
 
                 case "ManK":
                     allPassangers[12].gameObject.SetActive(true);
                     sittingPassanger.Add(allPassangers[12].gameObject);
-                    manA = allPassangers[12].gameObject.GetComponent<passangerController>();
-                    manA.playAnimation();
-                    manA.enabled = false;
+                    seated = allPassangers[12].gameObject.GetComponent<passangerController>();
+                    seated.playAnimation();
+                    seated.enabled = false;
                     Destroy(col.gameObject);
                     break;
 
                 case "ManL":
                     allPassangers[13].gameObject.SetActive(true);
                     sittingPassanger.Add(allPassangers[13].gameObject);
-                    manA = allPassangers[13].gameObject.GetComponent<passangerController>();
-                    manA.playAnimation();
-                    manA.enabled = false;
+                    seated = allPassangers[13].gameObject.GetComponent<passangerController>();
+                    seated.playAnimation();
+                    seated.enabled = false;
                     Destroy(col.gameObject);
                     break;
 
                 case "Girl3":
                     allPassangers[14].gameObject.SetActive(true);
                     sittingPassanger.Add(allPassangers[14].gameObject);
-                    manA = allPassangers[14].gameObject.GetComponent<passangerController>();
-                    manA.playAnimation();
-                    manA.enabled = false;
+                    seated = allPassangers[14].gameObject.GetComponent<passangerController>();
+                    seated.playAnimation();
+                    seated.enabled = false;
                     Destroy(col.gameObject);
                     break;
 
