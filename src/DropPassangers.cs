@@ -86,8 +86,8 @@ public class DropPassangers : MonoBehaviour {
 		for (int i = 0; i < stationPassanger; i++) {
 
             last= destoy.sittingPassanger[destoy.sittingPassanger.Count-1];
-		    last.gameObject.transform.parent = null;
-		    passangerController pController = last.gameObject.GetComponent<passangerController>();
+		    last.transform.parent = null;
+		    passangerController pController = last.GetComponent<passangerController>();
 		    pController.enabled = true;
             pController.state = anim.walk;
             pController.walk = true;

@@ -164,7 +164,7 @@ public class GameManager : MonoBehaviour {
 
 		case 0:
 
-			objText.text = this.QuateNex.levelObjectives [0].ToString();
+			objText.text = this.QuateNex.levelObjectives [0];
 			levelTimeText.text = this.QuateNex.levelTimes [0].ToString();
 			levelPointText.text = this.QuateNex.levelPoints [0].ToString();
 
@@ -172,7 +172,7 @@ public class GameManager : MonoBehaviour {
 
 		case 1:
 
-			objText.text = this.QuateNex.levelObjectives [1].ToString();
+			objText.text = this.QuateNex.levelObjectives [1];
 			levelTimeText.text = this.QuateNex.levelTimes [1].ToString();
 			levelPointText.text = this.QuateNex.levelPoints [1].ToString();
 
@@ -180,7 +180,7 @@ public class GameManager : MonoBehaviour {
 
 		case 2:
 
-			objText.text = this.QuateNex.levelObjectives [2].ToString();
+			objText.text = this.QuateNex.levelObjectives [2];
 			levelTimeText.text = this.QuateNex.levelTimes [2].ToString();
 			levelPointText.text = this.QuateNex.levelPoints [2].ToString();
 
@@ -188,7 +188,7 @@ public class GameManager : MonoBehaviour {
 
 		case 3:
 
-			objText.text = this.QuateNex.levelObjectives [3].ToString();
+			objText.text = this.QuateNex.levelObjectives [3];
 			levelTimeText.text = this.QuateNex.levelTimes [3].ToString();
 			levelPointText.text = this.QuateNex.levelPoints [3].ToString();
 
@@ -196,7 +196,7 @@ public class GameManager : MonoBehaviour {
 
 		case 4:
 
-			objText.text = this.QuateNex.levelObjectives [4].ToString();
+			objText.text = this.QuateNex.levelObjectives [4];
 			levelTimeText.text = this.QuateNex.levelTimes [4].ToString();
 			levelPointText.text = this.QuateNex.levelPoints [4].ToString();
 
@@ -204,7 +204,7 @@ public class GameManager : MonoBehaviour {
 
 		case 5:
 
-			objText.text = this.QuateNex.levelObjectives [5].ToString();
+			objText.text = this.QuateNex.levelObjectives [5];
 			levelTimeText.text = this.QuateNex.levelTimes [5].ToString();
 			levelPointText.text = this.QuateNex.levelPoints [5].ToString();
 
@@ -212,7 +212,7 @@ public class GameManager : MonoBehaviour {
 
 		case 6:
 
-			objText.text = this.QuateNex.levelObjectives [6].ToString();
+			objText.text = this.QuateNex.levelObjectives [6];
 			levelTimeText.text = this.QuateNex.levelTimes [6].ToString();
 			levelPointText.text = this.QuateNex.levelPoints [6].ToString();
 
@@ -220,14 +220,14 @@ public class GameManager : MonoBehaviour {
 
 		case 7:
 
-			objText.text = this.QuateNex.levelObjectives [7].ToString();
+			objText.text = this.QuateNex.levelObjectives [7];
 			levelTimeText.text = this.QuateNex.levelTimes [7].ToString();
 			levelPointText.text = this.QuateNex.levelPoints [7].ToString();
 
 			break;
 		case 8:
 
-			objText.text = this.QuateNex.levelObjectives [8].ToString();
+			objText.text = this.QuateNex.levelObjectives [8];
 			levelTimeText.text = this.QuateNex.levelTimes [8].ToString();
 			levelPointText.text = this.QuateNex.levelPoints [8].ToString();
 
@@ -235,7 +235,7 @@ public class GameManager : MonoBehaviour {
 
 		case 9:
 
-			objText.text = this.QuateNex.levelObjectives [9].ToString();
+			objText.text = this.QuateNex.levelObjectives [9];
 			levelTimeText.text = this.QuateNex.levelTimes [9].ToString();
 			levelPointText.text = this.QuateNex.levelPoints [9].ToString();
 

@@ -24,9 +24,9 @@ public class MusicManager : MonoBehaviour {
 		// Kept through build indices 0 to 3 and destroyed in later scenes, so gameplay music is
 		// separate.
 		if (Application.loadedLevel < 4) {
-			DontDestroyOnLoad (transform.gameObject);
+			DontDestroyOnLoad (gameObject);
 		} else {
-			Destroy (transform.gameObject);
+			Destroy (gameObject);
 		}
 	}
 }

@@ -50,8 +50,8 @@ public class PlayerPositionManager : MonoBehaviour {
 		for (int i = 0; i < playerPositions.Length; i++) {
 			if (i == num) {
 				// Moves the holder's first child, so the truck must be child 0 of playerHolder.
-				playerHolder.transform.GetChild(0).gameObject.transform.position = playerPositions [i].transform.position;
-				playerHolder.transform.GetChild(0).gameObject.transform.rotation = playerPositions [i].transform.rotation;
+				playerHolder.transform.GetChild(0).position = playerPositions [i].transform.position;
+				playerHolder.transform.GetChild(0).rotation = playerPositions [i].transform.rotation;
 			} else {
 				playerPositions [i].SetActive (false);
 			}

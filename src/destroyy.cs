@@ -87,9 +87,9 @@ public class destroyy : MonoBehaviour
             switch (pc.Name.ToString())
             {
                 case "ManA":
-                    allPassangers[0].gameObject.SetActive(true);
-                    sittingPassanger.Add(allPassangers[0].gameObject);
-                    passangerController seated = allPassangers[0].gameObject.GetComponent<passangerController>();
+                    allPassangers[0].SetActive(true);
+                    sittingPassanger.Add(allPassangers[0]);
+                    passangerController seated = allPassangers[0].GetComponent<passangerController>();
                     seated.playAnimation();
                     // The seated copy's controller is disabled after it plays its animation so it
                     // stays in the seat until drop-off turns it back on.
@@ -99,45 +99,45 @@ public class destroyy : MonoBehaviour
                     break;
 
                 case "ManB":
-                    allPassangers[1].gameObject.SetActive(true);
-                    sittingPassanger.Add(allPassangers[1].gameObject);
-                    seated = allPassangers[1].gameObject.GetComponent<passangerController>();
+                    allPassangers[1].SetActive(true);
+                    sittingPassanger.Add(allPassangers[1]);
+                    seated = allPassangers[1].GetComponent<passangerController>();
                     seated.playAnimation();
                     seated.enabled = false;
                     Destroy(col.gameObject);
                     break;
 
                 case "ManC":
-                    allPassangers[2].gameObject.SetActive(true);
-                    sittingPassanger.Add(allPassangers[2].gameObject);
-                    seated = allPassangers[2].gameObject.GetComponent<passangerController>();
+                    allPassangers[2].SetActive(true);
+                    sittingPassanger.Add(allPassangers[2]);
+                    seated = allPassangers[2].GetComponent<passangerController>();
                     seated.playAnimation();
                     seated.enabled = false;
                     Destroy(col.gameObject);
                     break;
 
                 case "ManD":
-                    allPassangers[3].gameObject.SetActive(true);
-                    sittingPassanger.Add(allPassangers[3].gameObject);
-                    seated = allPassangers[3].gameObject.GetComponent<passangerController>();
+                    allPassangers[3].SetActive(true);
+                    sittingPassanger.Add(allPassangers[3]);
+                    seated = allPassangers[3].GetComponent<passangerController>();
                     seated.playAnimation();
                     seated.enabled = false;
                     Destroy(col.gameObject);
                     break;
 
                 case "Girl":
-                    allPassangers[4].gameObject.SetActive(true);
-                    sittingPassanger.Add(allPassangers[4].gameObject);
-                    seated = allPassangers[4].gameObject.GetComponent<passangerController>();
+                    allPassangers[4].SetActive(true);
+                    sittingPassanger.Add(allPassangers[4]);
+                    seated = allPassangers[4].GetComponent<passangerController>();
                     seated.playAnimation();
                     seated.enabled = false;
                     Destroy(col.gameObject);
                     break;
 
                 case "ManE":
-                    allPassangers[5].gameObject.SetActive(true);
-                    sittingPassanger.Add(allPassangers[5].gameObject);
-                    seated = allPassangers[5].gameObject.GetComponent<passangerController>();
+                    allPassangers[5].SetActive(true);
+                    sittingPassanger.Add(allPassangers[5]);
+                    seated = allPassangers[5].GetComponent<passangerController>();
                     seated.playAnimation();
                     seated.enabled = false;
                     Destroy(col.gameObject);
@@ -145,81 +145,81 @@ public class destroyy : MonoBehaviour
 
 
                 case "ManF":
-                    allPassangers[6].gameObject.SetActive(true);
-                    sittingPassanger.Add(allPassangers[6].gameObject);
-                    seated = allPassangers[6].gameObject.GetComponent<passangerController>();
+                    allPassangers[6].SetActive(true);
+                    sittingPassanger.Add(allPassangers[6]);
+                    seated = allPassangers[6].GetComponent<passangerController>();
                     seated.playAnimation();
                     seated.enabled = false;
                     Destroy(col.gameObject);
                     break;
 
                 case "ManG":
-                    allPassangers[7].gameObject.SetActive(true);
-                    sittingPassanger.Add(allPassangers[7].gameObject);
-                    seated = allPassangers[7].gameObject.GetComponent<passangerController>();
+                    allPassangers[7].SetActive(true);
+                    sittingPassanger.Add(allPassangers[7]);
+                    seated = allPassangers[7].GetComponent<passangerController>();
                     seated.playAnimation();
                     seated.enabled = false;
                     Destroy(col.gameObject);
                     break;
 
                 case "ManH":
-                    allPassangers[8].gameObject.SetActive(true);
-                    sittingPassanger.Add(allPassangers[8].gameObject);
-                    seated = allPassangers[8].gameObject.GetComponent<passangerController>();
+                    allPassangers[8].SetActive(true);
+                    sittingPassanger.Add(allPassangers[8]);
+                    seated = allPassangers[8].GetComponent<passangerController>();
                     seated.playAnimation();
                     seated.enabled = false;
                     Destroy(col.gameObject);
                     break;
 
                 case "Girl2":
-                    allPassangers[9].gameObject.SetActive(true);
-                    sittingPassanger.Add(allPassangers[9].gameObject);
-                    seated = allPassangers[9].gameObject.GetComponent<passangerController>();
+                    allPassangers[9].SetActive(true);
+                    sittingPassanger.Add(allPassangers[9]);
+                    seated = allPassangers[9].GetComponent<passangerController>();
                     seated.playAnimation();
                     seated.enabled = false;
 					Destroy(col.gameObject);
                     break;
 
                 case "ManI":
-                    allPassangers[10].gameObject.SetActive(true);
-                    sittingPassanger.Add(allPassangers[10].gameObject);
-                    seated = allPassangers[10].gameObject.GetComponent<passangerController>();
+                    allPassangers[10].SetActive(true);
+                    sittingPassanger.Add(allPassangers[10]);
+                    seated = allPassangers[10].GetComponent<passangerController>();
                     seated.playAnimation();
                     seated.enabled = false;
                     Destroy(col.gameObject);
                     break;
 
                 case "ManJ":
-                    allPassangers[11].gameObject.SetActive(true);
-                    sittingPassanger.Add(allPassangers[11].gameObject);
-                    seated = allPassangers[11].gameObject.GetComponent<passangerController>();
+                    allPassangers[11].SetActive(true);
+                    sittingPassanger.Add(allPassangers[11]);
+                    seated = allPassangers[11].GetComponent<passangerController>();
                     seated.playAnimation();
                     seated.enabled = false;
                     Destroy(col.gameObject);
                     break;
 
                 case "ManK":
-                    allPassangers[12].gameObject.SetActive(true);
-                    sittingPassanger.Add(allPassangers[12].gameObject);
-                    seated = allPassangers[12].gameObject.GetComponent<passangerController>();
+                    allPassangers[12].SetActive(true);
+                    sittingPassanger.Add(allPassangers[12]);
+                    seated = allPassangers[12].GetComponent<passangerController>();
                     seated.playAnimation();
                     seated.enabled = false;
                     Destroy(col.gameObject);
                     break;
 
                 case "ManL":
-                    allPassangers[13].gameObject.SetActive(true);
-                    sittingPassanger.Add(allPassangers[13].gameObject);
-                    seated = allPassangers[13].gameObject.GetComponent<passangerController>();
+                    allPassangers[13].SetActive(true);
+                    sittingPassanger.Add(allPassangers[13]);
+                    seated = allPassangers[13].GetComponent<passangerController>();
                     seated.playAnimation();
                     seated.enabled = false;
                     Destroy(col.gameObject);
                     break;
 
                 case "Girl3":
-                    allPassangers[14].gameObject.SetActive(true);
-                    sittingPassanger.Add(allPassangers[14].gameObject);
-                    seated = allPassangers[14].gameObject.GetComponent<passangerController>();
+                    allPassangers[14].SetActive(true);
+                    sittingPassanger.Add(allPassangers[14]);
+                    seated = allPassangers[14].GetComponent<passangerController>();
                     seated.playAnimation();
                     seated.enabled = false;
                     Destroy(col.gameObject);

@@ -24,13 +24,13 @@ public class engineONoff : MonoBehaviour {
     {
         if (!onOff)
         {
-            btnText.text = on.ToString();
+            btnText.text = on;
             btnText.color = Color.green;
             onOff=true;
         }
        else if (onOff)
         {
-            btnText.text = off.ToString();
+            btnText.text = off;
             btnText.color =  Color.red;
             onOff=false;
         }

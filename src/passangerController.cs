@@ -60,7 +60,7 @@ public class passangerController : MonoBehaviour {
 			// Fills the wayPoint array without resizing it, so it must already hold at least
 			// childCount entries.
 			for(int  i = 0 ; i< childCount ; i++){
-				wayPoint[i] = wayPointParent.transform.GetChild(i).transform;
+				wayPoint[i] = wayPointParent.transform.GetChild(i);
 			}
         }
 	}
@@ -70,7 +70,7 @@ public class passangerController : MonoBehaviour {
 	// Update is called once per frame
 	void FixedUpdate () {
         // wayPointIndex must stay below wayPoint.Length; the waypoint triggers raise it.
-        transform.LookAt(wayPoint[wayPointIndex].transform.position);
+        transform.LookAt(wayPoint[wayPointIndex].position);
           lookTo = wayPoint[wayPointIndex];
 		if(walk){
 			// Local-space move after LookAt, so direction is relative to the waypoint heading;
