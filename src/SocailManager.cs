@@ -33,9 +33,7 @@ public class SocailManager : MonoBehaviour {
 	/// Always stores an empty name.
 	/// </summary>
 	public void getUserName(){
-		string name = string.Empty;
-
-		PlayerPrefs.SetString ("playerName", name);
+		PlayerPrefs.SetString ("playerName", string.Empty);
 	} 
 
 	public void quitGame(){

@@ -13,7 +13,6 @@ public class TimeManager : MonoBehaviour {
 	public GameManager mGameManager;
 	public Text timeText;
 	public static float maxTime = 120f;
-    private string str;
 
     /// <summary>
     /// Starts paused; GameManager releases it when the objectives panel closes.
@@ -90,7 +89,6 @@ public class TimeManager : MonoBehaviour {
     {
         TimeSpan t = TimeSpan.FromSeconds(time);
         // Example: 125.7 seconds is formatted as 00:02:05.
-        str = string.Format("{0:D2}:{1:D2}:{2:D2}",t.Hours,t.Minutes,t.Seconds);
-        return str;
+        return string.Format("{0:D2}:{1:D2}:{2:D2}",t.Hours,t.Minutes,t.Seconds);
     }
 }

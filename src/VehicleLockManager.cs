@@ -143,8 +143,7 @@ public class vehicleLockManager : MonoBehaviour {
 	public void moveLeft(){
 
         if (index <= 0) {
-			index = cars.Length;
-            index--;
+			index = cars.Length - 1;
 			 orbitCamera.playerCar = cars [index].CarObject.transform;
 			orbitCamera.move = true;
 
@@ -164,8 +163,7 @@ public class vehicleLockManager : MonoBehaviour {
 	public void moveRight(){
 
         if (index >= cars.Length-1) {
-			index = (-1);
-            index++;
+			index = 0;
 			orbitCamera.playerCar = cars [index].CarObject.transform;
 			orbitCamera.move = true;
 
