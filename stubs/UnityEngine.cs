@@ -49,7 +49,6 @@ namespace UnityEngine
 			Host.objects.Add (this);
 		}
 
-		public GameObject gameObject => this;
 		public bool activeInHierarchy => activeSelf && (!transform.parent || transform.parent.gameObject.activeInHierarchy);
 
 		public void SetActive (bool value)
